@@ -1,8 +1,8 @@
-// Face partea lui Unity: scena, atingerile, tastele, ciocnirile si cadrele
+// Face partea lui Unity: scena, intrarile si cadrele
 using System;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
+using static UnityEngine.Component;
 
 GameObject game = new("game"), edges = new("edges") { tag = "Edges" }, net = new("net");
 var manager = game.AddComponent<GameManager>();
@@ -14,7 +14,7 @@ manager.Net = net;
 manager.inNet = net.AddComponent<EdgeCollider2D>();
 manager.scoreAudio = new GameObject("score").AddComponent<AudioSource>();
 manager.collisionAudio = new GameObject("collision").AddComponent<AudioSource>();
-Component.scene.AddRange(new[] { game, edges, net });
+scene.AddRange(new[] { game, edges, net });
 game.SendMessage("Awake");
 game.SendMessage("Start");
 
@@ -22,7 +22,7 @@ string line;
 while (Application.isPlaying && (line = Console.ReadLine()) != null)
 {
     var words = line.Split(' ');
-    var ball = Component.FindObjectOfType<MoveBall>().gameObject;
+    var ball = FindObjectOfType<MoveBall>().gameObject;
     int frames = 1;
     switch (words[0])
     {
@@ -36,7 +36,7 @@ while (Application.isPlaying && (line = Console.ReadLine()) != null)
     }
     for (int i = 0; i < frames; i++)
     {
-        foreach (var obj in Component.scene.ToArray())
+        foreach (var obj in scene.ToArray())
             obj.SendMessage("Update");
         MonoBehaviour.coroutines.RemoveAll(c => !c.MoveNext());
         Input.touches = new Touch[0];
@@ -45,7 +45,7 @@ while (Application.isPlaying && (line = Console.ReadLine()) != null)
     if (!Application.isPlaying)
         break;
 
-    ball = Component.FindObjectOfType<MoveBall>().gameObject;
+    ball = FindObjectOfType<MoveBall>().gameObject;
     var speed = ball.GetComponent<Rigidbody2D>().velocity;
     var place = net.transform.position;
     Console.WriteLine($"score {manager.scoreText.text}, {ball.name} thrown {speed.x:0.0} {speed.y:0.0} size {ball.transform.localScale.x:0.00}, net at {place.x:0.0} {place.y:0.0}, edges {manager.leftEdge.enabled}");
