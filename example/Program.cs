@@ -1,4 +1,4 @@
-// Face partea lui Unity: scena, intrarile si cadrele
+// Partea lui Unity: scena, intrarile si cadrele
 using System;
 using UnityEngine;
 using UnityEngine.UI;
@@ -27,7 +27,7 @@ while (Application.isPlaying && (line = Console.ReadLine()) != null)
     switch (words[0])
     {
         case "down": ball.SendMessage("OnMouseDown"); break;
-        case "up": Input.touches = new[] { new Touch(new(Number(1), Number(2)), new(0, Number(3)), TouchPhase.Ended) }; break;
+        case "up": Input.touches = new[] { new Touch(new(float.Parse(words[1]), float.Parse(words[2])), new(0, float.Parse(words[3])), TouchPhase.Ended) }; break;
         case "net": ball.SendMessage("OnTriggerEnter2D", manager.inNet); break;
         case "hit": ball.SendMessage("OnCollisionEnter2D", new Collision2D(new GameObject("") { tag = words[1] })); break;
         case "out": ball.transform.position = new(0, -2, 0); break;
@@ -49,8 +49,6 @@ while (Application.isPlaying && (line = Console.ReadLine()) != null)
     var speed = ball.GetComponent<Rigidbody2D>().velocity;
     var place = net.transform.position;
     Console.WriteLine($"score {manager.scoreText.text}, {ball.name} thrown {speed.x:0.0} {speed.y:0.0} size {ball.transform.localScale.x:0.00}, net at {place.x:0.0} {place.y:0.0}, edges {manager.leftEdge.enabled}");
-
-    float Number(int index) => float.Parse(words[index]);
 }
 
 GameObject Ball(string name)

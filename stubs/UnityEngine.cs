@@ -29,7 +29,6 @@ public class Component
     public static void Destroy(GameObject obj) => scene.Remove(obj);
     public static T FindObjectOfType<T>() => scene.SelectMany(o => o.components).OfType<T>().FirstOrDefault();
 
-    // cum apeleaza Unity Awake, Start, Update si celelalte
     public object Call(string method, object[] args) => GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance)?.Invoke(this, args);
 }
 
@@ -70,11 +69,7 @@ public class EdgeCollider2D : Collider2D { }
 public record struct Collision2D(GameObject gameObject);
 public class AudioSource : Component { public void Play() => Console.WriteLine("sound: " + gameObject.name); }
 
-public class Camera : Component
-{
-    public static Camera main = new();
-    public Vector3 ScreenToWorldPoint(Vector3 point) => point;
-}
+public class Camera : Component { public static Camera main = new(); public Vector3 ScreenToWorldPoint(Vector3 point) => point; }
 
 public record struct Vector2(float x, float y)
 {
@@ -89,7 +84,6 @@ public record struct Vector3(float x, float y, float z) { public static Vector3 
 
 public static class Random { public static float Range(float min, float max) => min + (float)System.Random.Shared.NextDouble() * (max - min); }
 
-// fiecare cheie intr-un fisier cu numele ei
 public static class PlayerPrefs
 {
     public static string GetString(string key, string defaultValue) => File.Exists(key) ? File.ReadAllText(key).TrimEnd() : defaultValue;
@@ -97,7 +91,6 @@ public static class PlayerPrefs
     public static void SetString(string key, string value) => File.WriteAllText(key, value);
 }
 
-// exemplul pune tasta si atingerile pentru un cadru
 public static class Input
 {
     public static KeyCode key;
