@@ -14,6 +14,8 @@ public class MoveBall : MonoBehaviour
 
     bool ballTouched;
 
+    bool thrown;
+
     SpriteRenderer GetSpriteRenderer;
     void Start()
     {
@@ -51,7 +53,7 @@ public class MoveBall : MonoBehaviour
             Destroy(gameObject);
             manager.InitializeBall();
         }
-        if (Input.touchCount > 0 && !moved && Input.GetTouch(0).phase == TouchPhase.Ended  )
+        if (Input.touchCount > 0 && !thrown && Input.GetTouch(0).phase == TouchPhase.Ended  )
         {
             endPosition = Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position);
 
@@ -62,6 +64,7 @@ public class MoveBall : MonoBehaviour
 
                 
                 StartCoroutine("ScaleBall");
+                thrown = true;
 
                 ballTouched = false;
             }
