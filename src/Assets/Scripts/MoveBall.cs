@@ -16,14 +16,14 @@ public class MoveBall : MonoBehaviour
 
     bool thrown;
 
-    SpriteRenderer GetSpriteRenderer;
+    SpriteRenderer spriteRenderer;
     void Start()
     {
         rb = GetComponent<Rigidbody2D>();
 
         manager = FindObjectOfType<GameManager>();
 
-        GetSpriteRenderer = GetComponent<SpriteRenderer>();
+        spriteRenderer = GetComponent<SpriteRenderer>();
 
 
     }
@@ -35,7 +35,7 @@ public class MoveBall : MonoBehaviour
     }
     private void OnTriggerEnter2D(Collider2D collision)
     {
-        GetSpriteRenderer.sortingOrder = -1;
+        spriteRenderer.sortingOrder = -1;
 
         manager.IncreaseScore();
     }
