@@ -59,7 +59,7 @@ public class MoveBall : MonoBehaviour
 
             if (ballTouched && Input.GetTouch(0).deltaPosition.y >=10)
             {
-                touchDirection = (new Vector2(endPosition.x, endPosition.y) - rb.position).normalized;
+                touchDirection = (endPosition - rb.position).normalized;
                 rb.velocity = touchDirection * 24f;
 
                 
